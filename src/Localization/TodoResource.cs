@@ -1,0 +1,5 @@
+namespace IxvoLio.Abp.Todo.Localization;
+
+public class TodoResource
+{
+}

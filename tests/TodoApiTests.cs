@@ -1,0 +1,46 @@
+using System.Net;
+using System.Text;
+using System.Text.Json;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Xunit;
+
+namespace IxvoLio.Abp.Todo.Tests;
+
+public class TodoApiTests
+{
+    private const string UserId = "3f2504e0-4f89-41d3-9a0c-0305e82c3301";
+
+    private readonly HttpClient _client = new WebApplicationFactory<Program>().CreateClient();
+
+    [Theory]
+    [InlineData("instance", "{\"name\":\"Leave request\",\"userId\":\"" + UserId + "\"}", "name")]
+    [InlineData("tourge", "{\"toTaskId\":\"" + UserId + "\",\"content\":\"Please approve today\"}", "content")]
+    public async Task CreateGetUpdateListDelete(string route, string body, string field)
+    {
+        var id = (await SendAsync(HttpMethod.Post, route, body)).GetProperty("id").GetString();
+        await SendAsync(HttpMethod.Post, route, body);
+
+        Assert.Equal(id, (await SendAsync(HttpMethod.Get, $"{route}/{id}")).GetProperty("id").GetString());
+        var updated = await SendAsync(HttpMethod.Put, $"{route}?id={id}", $"{{\"{field}\":\"Renamed\"}}");
+        Assert.Equal("Renamed", updated.GetProperty(field).GetString());
+        var page = await SendAsync(HttpMethod.Get, $"{route}?SkipCount=1&MaxResultCount=1");
+        Assert.Equal(2, page.GetProperty("totalCount").GetInt32());
+        Assert.Equal(1, page.GetProperty("items").GetArrayLength());
+
+        (await _client.DeleteAsync($"api/todo/{route}?id={id}")).EnsureSuccessStatusCode();
+        Assert.Equal(HttpStatusCode.NotFound, (await _client.GetAsync($"api/todo/{route}/{id}")).StatusCode);
+    }
+
+    private async Task<JsonElement> SendAsync(HttpMethod method, string route, string json = null)
+    {
+        var request = new HttpRequestMessage(method, "api/todo/" + route);
+        if (json != null)
+        {
+            request.Content = new StringContent(json, Encoding.UTF8, "application/json");
+        }
+
+        var response = await _client.SendAsync(request);
+        response.EnsureSuccessStatusCode();
+        return JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement;
+    }
+}
