@@ -10,10 +10,14 @@ public class TodoApiTests
 {
     private const string UserId = "3f2504e0-4f89-41d3-9a0c-0305e82c3301";
 
+    private const string TaskBody = "{\"instanceId\":\"" + UserId + "\",\"userId\":\"" + UserId + "\",\"name\":\"Sign contract\"}";
+
     private readonly HttpClient _client = new WebApplicationFactory<Program>().CreateClient();
 
     [Theory]
     [InlineData("instance", "{\"name\":\"Leave request\",\"userId\":\"" + UserId + "\"}", "name")]
+    [InlineData("totask", TaskBody, "name")]
+    [InlineData("toread", TaskBody, "name")]
     [InlineData("tourge", "{\"toTaskId\":\"" + UserId + "\",\"content\":\"Please approve today\"}", "content")]
     public async Task CreateGetUpdateListDelete(string route, string body, string field)
     {
@@ -29,6 +33,26 @@ public class TodoApiTests
 
         (await _client.DeleteAsync($"api/todo/{route}?id={id}")).EnsureSuccessStatusCode();
         Assert.Equal(HttpStatusCode.NotFound, (await _client.GetAsync($"api/todo/{route}/{id}")).StatusCode);
+    }
+
+    [Theory]
+    [InlineData("totask")]
+    [InlineData("toread")]
+    public async Task CreateManyUpdateManyAndListByInstance(string route)
+    {
+        var instanceId = Guid.NewGuid();
+        string Body(Guid instance, string name) => $"{{\"instanceId\":\"{instance}\",\"userId\":\"{UserId}\",\"name\":\"{name}\"}}";
+        await SendAsync(HttpMethod.Post, route, Body(Guid.NewGuid(), "Other"));
+
+        var created = await SendAsync(HttpMethod.Post, $"{route}/many", $"[{Body(instanceId, "A")},{Body(instanceId, "B")}]");
+        Assert.Equal(new[] { "A", "B" }, created.EnumerateArray().Select(e => e.GetProperty("name").GetString()));
+        var ids = created.EnumerateArray().Select(e => e.GetProperty("id").GetString()).ToList();
+        var updates = string.Join(",", ids.Select(id => $"\"{id}\":{{\"name\":\"Signed\"}}"));
+        var updated = await SendAsync(HttpMethod.Put, $"{route}/many", $"{{{updates}}}");
+        Assert.Equal(new[] { "Signed", "Signed" }, updated.EnumerateArray().Select(e => e.GetProperty("name").GetString()));
+
+        var byInstance = await SendAsync(HttpMethod.Get, $"{route}/by-instance-id/{instanceId}");
+        Assert.Equal(ids.Order(), byInstance.EnumerateArray().Select(e => e.GetProperty("id").GetString()).Order());
     }
 
     private async Task<JsonElement> SendAsync(HttpMethod method, string route, string json = null)
