@@ -1,4 +1,5 @@
-// Stand-ins for the ABP packages that are not served (only Volo.Abp.Core is); data is kept in memory.
+// Stand-ins for the ABP packages that are not served (only Volo.Abp.Core is); data is kept in memory,
+// and the current user is the one named by the request's X-User-Id header.
 using System.Collections.Concurrent;
 using System.Reflection;
 using Mapster;
@@ -243,5 +244,25 @@ namespace Volo.Abp.Domain.Entities
             : base($"{entityType.Name} {id} was not found", StatusCodes.Status404NotFound)
         {
         }
+    }
+}
+
+namespace Volo.Abp.Users
+{
+    public interface ICurrentUser
+    {
+        Guid? Id { get; }
+    }
+
+    public class CurrentUser : ICurrentUser, ITransientDependency
+    {
+        private readonly IHttpContextAccessor _httpContextAccessor;
+
+        public CurrentUser(IHttpContextAccessor httpContextAccessor)
+        {
+            _httpContextAccessor = httpContextAccessor;
+        }
+
+        public Guid? Id => Guid.TryParse(_httpContextAccessor.HttpContext?.Request.Headers["X-User-Id"], out var id) ? id : null;
     }
 }

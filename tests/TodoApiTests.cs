@@ -10,12 +10,14 @@ public class TodoApiTests
 {
     private const string UserId = "3f2504e0-4f89-41d3-9a0c-0305e82c3301";
 
+    private const string InstanceBody = "{\"name\":\"Leave request\",\"userId\":\"" + UserId + "\"}";
+
     private const string TaskBody = "{\"instanceId\":\"" + UserId + "\",\"userId\":\"" + UserId + "\",\"name\":\"Sign contract\"}";
 
     private readonly HttpClient _client = new WebApplicationFactory<Program>().CreateClient();
 
     [Theory]
-    [InlineData("instance", "{\"name\":\"Leave request\",\"userId\":\"" + UserId + "\"}", "name")]
+    [InlineData("instance", InstanceBody, "name")]
     [InlineData("totask", TaskBody, "name")]
     [InlineData("toread", TaskBody, "name")]
     [InlineData("tourge", "{\"toTaskId\":\"" + UserId + "\",\"content\":\"Please approve today\"}", "content")]
@@ -53,6 +55,23 @@ public class TodoApiTests
 
         var byInstance = await SendAsync(HttpMethod.Get, $"{route}/by-instance-id/{instanceId}");
         Assert.Equal(ids.Order(), byInstance.EnumerateArray().Select(e => e.GetProperty("id").GetString()).Order());
+    }
+
+    [Theory]
+    [InlineData("instance", InstanceBody)]
+    [InlineData("totask", TaskBody)]
+    [InlineData("toread", TaskBody)]
+    public async Task MyListsHoldOnlyTheCurrentUsersItems(string route, string body)
+    {
+        await SendAsync(HttpMethod.Post, route, body);
+        await SendAsync(HttpMethod.Post, route, body);
+        await SendAsync(HttpMethod.Post, route, body.Replace(UserId, Guid.NewGuid().ToString()));
+        Assert.Equal(0, (await SendAsync(HttpMethod.Get, $"my/{route}")).GetProperty("totalCount").GetInt32());
+
+        _client.DefaultRequestHeaders.Add("X-User-Id", UserId);
+        var page = await SendAsync(HttpMethod.Get, $"my/{route}?SkipCount=1&MaxResultCount=1");
+        Assert.Equal(2, page.GetProperty("totalCount").GetInt32());
+        Assert.Equal(UserId, page.GetProperty("items")[0].GetProperty("userId").GetString());
     }
 
     private async Task<JsonElement> SendAsync(HttpMethod method, string route, string json = null)
