@@ -10,14 +10,12 @@ public interface IInstanceAppService : ICrudAppService<InstanceDto, Guid, Instan
 public class InstanceDto : EntityDto<Guid>
 {
     public string Name { get; set; }
-
     public Guid UserId { get; set; }
 }
 
 public class CreateInstanceDto
 {
     public string Name { get; set; }
-
     public Guid UserId { get; set; }
 }
 

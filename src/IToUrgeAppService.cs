@@ -10,14 +10,12 @@ public interface IToUrgeAppService : ICrudAppService<ToUrgeDto, Guid, ToUrgeList
 public class ToUrgeDto : EntityDto<Guid>
 {
     public Guid ToTaskId { get; set; }
-
     public string Content { get; set; }
 }
 
 public class CreateOrUpdateToUrgeDto
 {
     public Guid ToTaskId { get; set; }
-
     public string Content { get; set; }
 }
 

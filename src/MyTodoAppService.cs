@@ -12,11 +12,7 @@ public class MyTodoAppService : ApplicationService, IMyTodoAppService
     private readonly IRepository<ToTaskDto, Guid> _toTaskRepository;
     private readonly IRepository<ToReadDto, Guid> _toReadRepository;
 
-    public MyTodoAppService(
-        ICurrentUser currentUser,
-        IRepository<InstanceDto, Guid> instanceRepository,
-        IRepository<ToTaskDto, Guid> toTaskRepository,
-        IRepository<ToReadDto, Guid> toReadRepository)
+    public MyTodoAppService(ICurrentUser currentUser, IRepository<InstanceDto, Guid> instanceRepository, IRepository<ToTaskDto, Guid> toTaskRepository, IRepository<ToReadDto, Guid> toReadRepository)
     {
         _currentUser = currentUser;
         _instanceRepository = instanceRepository;

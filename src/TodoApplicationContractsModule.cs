@@ -8,9 +8,6 @@ public class TodoApplicationContractsModule : AbpModule
 {
     public override void ConfigureServices(ServiceConfigurationContext context)
     {
-        Configure<AbpLocalizationOptions>(options =>
-        {
-            options.Resources.Add<TodoResource>();
-        });
+        Configure<AbpLocalizationOptions>(options => options.Resources.Add<TodoResource>());
     }
 }

@@ -1,5 +1,4 @@
-// Stand-ins for the ABP packages that are not served (only Volo.Abp.Core is); data is kept in memory,
-// and the current user is the one named by the request's X-User-Id header.
+// Stand-ins for the ABP packages not served: data is kept in memory; the current user comes from X-User-Id.
 using System.Collections.Concurrent;
 using System.Reflection;
 using Mapster;
@@ -34,12 +33,8 @@ namespace Volo.Abp.AspNetCore.Mvc
     {
         public void Apply(ActionModel action)
         {
-            if (action.Attributes.OfType<HttpGetAttribute>().Any())
-            {
-                return;
-            }
-
-            foreach (var parameter in action.Parameters.Where(p => p.ParameterType.IsClass && p.ParameterType != typeof(string)))
+            var isGet = action.Attributes.OfType<HttpGetAttribute>().Any();
+            foreach (var parameter in action.Parameters.Where(p => !isGet && p.ParameterType.IsClass && p.ParameterType != typeof(string)))
             {
                 parameter.BindingInfo = BindingInfo.GetBindingInfo(new[] { new FromBodyAttribute() });
             }
@@ -107,21 +102,19 @@ namespace Volo.Abp.Application.Dtos
     public class PagedResultRequestDto
     {
         public int SkipCount { get; set; }
-
         public int MaxResultCount { get; set; } = 10;
     }
 
     public class PagedResultDto<T>
     {
-        public PagedResultDto(long totalCount, IReadOnlyList<T> items)
+        public PagedResultDto(long totalCount, List<T> items)
         {
             TotalCount = totalCount;
             Items = items;
         }
 
         public long TotalCount { get; }
-
-        public IReadOnlyList<T> Items { get; }
+        public List<T> Items { get; }
     }
 }
 
@@ -134,13 +127,9 @@ namespace Volo.Abp.Application.Services
     public interface ICrudAppService<TEntityDto, TKey, TGetListInput, TCreateInput, TUpdateInput> : IApplicationService
     {
         Task<TEntityDto> GetAsync(TKey id);
-
         Task<PagedResultDto<TEntityDto>> GetListAsync(TGetListInput input);
-
         Task<TEntityDto> CreateAsync(TCreateInput input);
-
         Task<TEntityDto> UpdateAsync(TKey id, TUpdateInput input);
-
         Task DeleteAsync(TKey id);
     }
 
@@ -198,11 +187,8 @@ namespace Volo.Abp.Domain.Repositories
         where TEntity : EntityDto<TKey>
     {
         Task<List<TEntity>> GetListAsync(Func<TEntity, bool> predicate);
-
         Task<TEntity> GetAsync(TKey id);
-
         Task<TEntity> InsertAsync(TEntity entity);
-
         Task DeleteAsync(TKey id);
     }
 
@@ -218,9 +204,7 @@ namespace Volo.Abp.Domain.Repositories
 
         public Task<TEntity> GetAsync(TKey id)
         {
-            return _entities.TryGetValue(id, out var entity)
-                ? Task.FromResult(entity)
-                : throw new EntityNotFoundException(typeof(TEntity), id);
+            return Task.FromResult(_entities.TryGetValue(id, out var entity) ? entity : throw new EntityNotFoundException(typeof(TEntity), id));
         }
 
         public Task<TEntity> InsertAsync(TEntity entity)
@@ -241,7 +225,7 @@ namespace Volo.Abp.Domain.Entities
     public class EntityNotFoundException : BadHttpRequestException
     {
         public EntityNotFoundException(Type entityType, object id)
-            : base($"{entityType.Name} {id} was not found", StatusCodes.Status404NotFound)
+            : base($"{entityType.Name} {id} was not found", 404)
         {
         }
     }

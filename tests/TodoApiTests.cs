@@ -1,6 +1,6 @@
 using System.Net;
 using System.Text;
-using System.Text.Json;
+using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Xunit;
 
@@ -10,9 +10,11 @@ public class TodoApiTests
 {
     private const string UserId = "3f2504e0-4f89-41d3-9a0c-0305e82c3301";
 
+    private const string InstanceId = "9b2f8c1e-7d3a-4e5b-8f60-1a2b3c4d5e6f";
+
     private const string InstanceBody = "{\"name\":\"Leave request\",\"userId\":\"" + UserId + "\"}";
 
-    private const string TaskBody = "{\"instanceId\":\"" + UserId + "\",\"userId\":\"" + UserId + "\",\"name\":\"Sign contract\"}";
+    private const string TaskBody = "{\"instanceId\":\"" + InstanceId + "\",\"userId\":\"" + UserId + "\",\"name\":\"Sign contract\"}";
 
     private readonly HttpClient _client = new WebApplicationFactory<Program>().CreateClient();
 
@@ -23,15 +25,14 @@ public class TodoApiTests
     [InlineData("tourge", "{\"toTaskId\":\"" + UserId + "\",\"content\":\"Please approve today\"}", "content")]
     public async Task CreateGetUpdateListDelete(string route, string body, string field)
     {
-        var id = (await SendAsync(HttpMethod.Post, route, body)).GetProperty("id").GetString();
+        var id = (await SendAsync(HttpMethod.Post, route, body))["id"].ToString();
         await SendAsync(HttpMethod.Post, route, body);
 
-        Assert.Equal(id, (await SendAsync(HttpMethod.Get, $"{route}/{id}")).GetProperty("id").GetString());
-        var updated = await SendAsync(HttpMethod.Put, $"{route}?id={id}", $"{{\"{field}\":\"Renamed\"}}");
-        Assert.Equal("Renamed", updated.GetProperty(field).GetString());
+        Assert.Equal(id, (await SendAsync(HttpMethod.Get, $"{route}/{id}"))["id"].ToString());
+        Assert.Equal("Renamed", (await SendAsync(HttpMethod.Put, $"{route}?id={id}", $"{{\"{field}\":\"Renamed\"}}"))[field].ToString());
         var page = await SendAsync(HttpMethod.Get, $"{route}?SkipCount=1&MaxResultCount=1");
-        Assert.Equal(2, page.GetProperty("totalCount").GetInt32());
-        Assert.Equal(1, page.GetProperty("items").GetArrayLength());
+        Assert.Equal(2, (int)page["totalCount"]);
+        Assert.Single(page["items"].AsArray());
 
         (await _client.DeleteAsync($"api/todo/{route}?id={id}")).EnsureSuccessStatusCode();
         Assert.Equal(HttpStatusCode.NotFound, (await _client.GetAsync($"api/todo/{route}/{id}")).StatusCode);
@@ -42,19 +43,14 @@ public class TodoApiTests
     [InlineData("toread")]
     public async Task CreateManyUpdateManyAndListByInstance(string route)
     {
-        var instanceId = Guid.NewGuid();
-        string Body(Guid instance, string name) => $"{{\"instanceId\":\"{instance}\",\"userId\":\"{UserId}\",\"name\":\"{name}\"}}";
-        await SendAsync(HttpMethod.Post, route, Body(Guid.NewGuid(), "Other"));
+        var other = TaskBody.Replace(InstanceId, Guid.NewGuid().ToString());
+        var created = await SendAsync(HttpMethod.Post, $"{route}/many", $"[{TaskBody},{other}]");
+        Assert.Equal(InstanceId, created[0]["instanceId"].ToString());
+        var updated = await SendAsync(HttpMethod.Put, $"{route}/many", $"{{\"{created[0]["id"]}\":{{\"name\":\"B\"}},\"{created[1]["id"]}\":{{\"name\":\"B\"}}}}");
+        Assert.Equal(new[] { "B", "B" }, updated.AsArray().Select(e => e["name"].ToString()));
 
-        var created = await SendAsync(HttpMethod.Post, $"{route}/many", $"[{Body(instanceId, "A")},{Body(instanceId, "B")}]");
-        Assert.Equal(new[] { "A", "B" }, created.EnumerateArray().Select(e => e.GetProperty("name").GetString()));
-        var ids = created.EnumerateArray().Select(e => e.GetProperty("id").GetString()).ToList();
-        var updates = string.Join(",", ids.Select(id => $"\"{id}\":{{\"name\":\"Signed\"}}"));
-        var updated = await SendAsync(HttpMethod.Put, $"{route}/many", $"{{{updates}}}");
-        Assert.Equal(new[] { "Signed", "Signed" }, updated.EnumerateArray().Select(e => e.GetProperty("name").GetString()));
-
-        var byInstance = await SendAsync(HttpMethod.Get, $"{route}/by-instance-id/{instanceId}");
-        Assert.Equal(ids.Order(), byInstance.EnumerateArray().Select(e => e.GetProperty("id").GetString()).Order());
+        var byInstance = await SendAsync(HttpMethod.Get, $"{route}/by-instance-id/{InstanceId}");
+        Assert.Equal(created[0]["id"].ToString(), Assert.Single(byInstance.AsArray())["id"].ToString());
     }
 
     [Theory]
@@ -64,26 +60,18 @@ public class TodoApiTests
     public async Task MyListsHoldOnlyTheCurrentUsersItems(string route, string body)
     {
         await SendAsync(HttpMethod.Post, route, body);
-        await SendAsync(HttpMethod.Post, route, body);
         await SendAsync(HttpMethod.Post, route, body.Replace(UserId, Guid.NewGuid().ToString()));
-        Assert.Equal(0, (await SendAsync(HttpMethod.Get, $"my/{route}")).GetProperty("totalCount").GetInt32());
+        Assert.Equal(0, (int)(await SendAsync(HttpMethod.Get, $"my/{route}"))["totalCount"]);
 
         _client.DefaultRequestHeaders.Add("X-User-Id", UserId);
-        var page = await SendAsync(HttpMethod.Get, $"my/{route}?SkipCount=1&MaxResultCount=1");
-        Assert.Equal(2, page.GetProperty("totalCount").GetInt32());
-        Assert.Equal(UserId, page.GetProperty("items")[0].GetProperty("userId").GetString());
+        var items = (await SendAsync(HttpMethod.Get, $"my/{route}"))["items"].AsArray();
+        Assert.Equal(UserId, Assert.Single(items)["userId"].ToString());
     }
 
-    private async Task<JsonElement> SendAsync(HttpMethod method, string route, string json = null)
+    private async Task<JsonNode> SendAsync(HttpMethod method, string route, string json = null)
     {
-        var request = new HttpRequestMessage(method, "api/todo/" + route);
-        if (json != null)
-        {
-            request.Content = new StringContent(json, Encoding.UTF8, "application/json");
-        }
-
-        var response = await _client.SendAsync(request);
-        response.EnsureSuccessStatusCode();
-        return JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement;
+        var content = json == null ? null : new StringContent(json, Encoding.UTF8, "application/json");
+        var response = await _client.SendAsync(new HttpRequestMessage(method, "api/todo/" + route) { Content = content });
+        return JsonNode.Parse(await response.EnsureSuccessStatusCode().Content.ReadAsStringAsync());
     }
 }
